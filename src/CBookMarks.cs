@@ -100,9 +100,8 @@ namespace RakuBura
         }
         public void SaveDb()
         {
-            // IgnoreSchema drops column types, so on reload pos comes back as a string unless
-            // CreateDb defined the table in this session.
-            m_dsBookMarks.WriteXml(m_strDbFile, XmlWriteMode.IgnoreSchema);
+            // The schema is written with the data, so on reload pos comes back as an int.
+            m_dsBookMarks.WriteXml(m_strDbFile, XmlWriteMode.WriteSchema);
         }
         #endregion
 

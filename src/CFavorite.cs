@@ -131,7 +131,7 @@ namespace RakuBura
         }
         public void SaveDb()
         {
-            m_dsFavorite.WriteXml(m_strFileName, XmlWriteMode.IgnoreSchema);
+            m_dsFavorite.WriteXml(m_strFileName, XmlWriteMode.WriteSchema);
         }
         #endregion
 

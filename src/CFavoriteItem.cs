@@ -21,8 +21,7 @@ namespace RakuBura
         public CFavoriteItem(System.Data.DataRow dtRow)
             : base(dtRow)
         {
-            // A direct cast throws if tourokubi is DBNull or was read back from XML as text rather
-            // than DateTime.
+            // The file is written with its schema, so tourokubi is read back as a DateTime.
             this.tourokubi = (DateTime)dtRow["tourokubi"];
             this.memo = CUtil.DataRowToString(dtRow, "memo");
         }

@@ -74,7 +74,8 @@ namespace RakuBura
                 {
                     // Any download or decode failure is rethrown with the URL, so callers get an
                     // exception rather than null.
-                    img = Image.FromStream(wc.OpenRead(strURL));
+                    // 応答は最後まで読み切り、接続を解放してから画像にする
+                    img = Image.FromStream(new System.IO.MemoryStream(wc.DownloadData(strURL)));
                 }
                 catch (Exception e)
                 {

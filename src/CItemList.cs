@@ -44,8 +44,8 @@ namespace RakuBura
                 try
                 {
                     m_dsItemList.ReadXml(strFileName);
-                    // Tables from the file are used as they are; no table is created here, so a
-                    // file missing T_SEARCH or T_ITEM fails later on access.
+                    // Tables from the file are used as they are; SaveDb writes the schema, so both
+                    // T_SEARCH and T_ITEM come back with their column types, even when empty.
                     if (m_dsItemList.Tables.Count == 0)
                     {
                         throw new Exception("ファイルにデータが存在しません！");
@@ -128,7 +128,7 @@ namespace RakuBura
         }
         public void SaveDb(string strFileName)
         {
-            m_dsItemList.WriteXml(strFileName, XmlWriteMode.IgnoreSchema);
+            m_dsItemList.WriteXml(strFileName, XmlWriteMode.WriteSchema);
         }
         #endregion
 

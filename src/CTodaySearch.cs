@@ -190,8 +190,8 @@ namespace RakuBura
 			int i;
 			// Walks from the end so that RemoveAt does not shift entries still to be visited.
 			// Index 0 is the newest, so the oldest entries go first, and every entry at an index
-			// above MAX_ITEM is dropped.
-			for( i=m_aryFileName.Count-1; i>MAX_ITEM; --i ){
+			// of MAX_ITEM or above is dropped, leaving MAX_ITEM entries.
+			for( i=m_aryFileName.Count-1; i>=MAX_ITEM; --i ){
 				try{
 					// A failed delete is ignored, but the entry is still removed from the lists
 					// and the table.

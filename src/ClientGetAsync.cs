@@ -61,7 +61,18 @@ namespace RakuBura
 				rs.Request = objWQ;
 				// doQuery measures its overall deadline from dtStart.
 				dtStart = DateTime.Now;
-				objWQ.BeginGetResponse( new AsyncCallback( RespCallback ) , rs );
+				// Mono の WebRequest は開始したスレッドの SynchronizationContext（UI スレッド）へ
+				// 続きの処理を戻すため、UI スレッドで待つ doQuery では応答が届かない。開始時だけ外す。
+				SynchronizationContext ctxCaller = SynchronizationContext.Current;
+				SynchronizationContext.SetSynchronizationContext( null );
+				try
+				{
+					objWQ.BeginGetResponse( new AsyncCallback( RespCallback ) , rs );
+				}
+				finally
+				{
+					SynchronizationContext.SetSynchronizationContext( ctxCaller );
+				}
 			}
 			catch( System.Net.WebException ex )
 			{

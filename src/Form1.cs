@@ -11,8 +11,6 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Text;
 
-using IEHelper;
-
 namespace RakuBura
 {
 	public class Form1 : System.Windows.Forms.Form
@@ -20,6 +18,10 @@ namespace RakuBura
 		#region コントロール類
 		private System.Windows.Forms.StatusBar statusBar1;
 		private System.Windows.Forms.MainMenu mainMenu1;
+		private System.Windows.Forms.MenuItem miFile;
+		private System.Windows.Forms.MenuItem miOpen;
+		private System.Windows.Forms.MenuItem miSave;
+		private System.Windows.Forms.MenuItem miClose;
 		private System.Windows.Forms.Panel pnlController;
 		private System.Windows.Forms.Panel pnlMain;
 		private System.Windows.Forms.TabControl tabCtrlMain;
@@ -207,6 +209,9 @@ namespace RakuBura
 		public Form1()
 		{
 			InitializeComponent();
+
+			//２重起動禁止用Mutexを生成
+			this.m_mutex = new System.Threading.Mutex(false, "楽天ぶらぶら");
 		}
 
 		[STAThread]
@@ -234,6 +239,10 @@ namespace RakuBura
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(Form1));
 			this.statusBar1 = new System.Windows.Forms.StatusBar();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
+			this.miFile = new System.Windows.Forms.MenuItem();
+			this.miOpen = new System.Windows.Forms.MenuItem();
+			this.miSave = new System.Windows.Forms.MenuItem();
+			this.miClose = new System.Windows.Forms.MenuItem();
 			this.pnlController = new System.Windows.Forms.Panel();
 			this.tabCtrlLeft = new System.Windows.Forms.TabControl();
 			this.tpSearch = new System.Windows.Forms.TabPage();
@@ -390,6 +399,38 @@ namespace RakuBura
 			this.statusBar1.Size = new System.Drawing.Size(904, 22);
 			this.statusBar1.TabIndex = 0;
 			this.statusBar1.Text = "statusBar1";
+			// 
+			// mainMenu1
+			// 
+			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.miFile});
+			// 
+			// miFile
+			// 
+			this.miFile.Index = 0;
+			this.miFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																				   this.miOpen,
+																				   this.miSave,
+																				   this.miClose});
+			this.miFile.Text = "ファイル(&F)";
+			// 
+			// miOpen
+			// 
+			this.miOpen.Index = 0;
+			this.miOpen.Text = "検索結果を開く(&O)...";
+			this.miOpen.Click += new System.EventHandler(this.miOpen_Click);
+			// 
+			// miSave
+			// 
+			this.miSave.Index = 1;
+			this.miSave.Text = "検索結果を保存(&S)...";
+			this.miSave.Click += new System.EventHandler(this.miSave_Click);
+			// 
+			// miClose
+			// 
+			this.miClose.Index = 2;
+			this.miClose.Text = "終了(&X)";
+			this.miClose.Click += new System.EventHandler(this.miClose_Click);
 			// 
 			// pnlController
 			// 
@@ -2222,7 +2263,8 @@ namespace RakuBura
 				{
 					try
 					{
-						this.picImage.Image = Image.FromStream(client.OpenRead(objItemInfo.mediumImageUrl));
+						//応答は最後まで読み切り、接続を解放してから画像にする
+						this.picImage.Image = Image.FromStream(new System.IO.MemoryStream(client.DownloadData(objItemInfo.mediumImageUrl)));
 					}
 					catch
 					{
@@ -2296,8 +2338,10 @@ namespace RakuBura
 			this.setDispMode((int)DispModeValues.SEARCH_RESULT);
 			//商品リストをクリアします
 			this.lstSyoHin.Items.Clear();
-			//商品リストを追加します
-			this.lstSyoHin.Items.AddRange(this.m_objItemList.getItemList());
+			//商品リストを追加します（０件の場合は空のまま）
+			CItemInfo[] objItems = this.m_objItemList.getItemList();
+			if(objItems != null)
+				this.lstSyoHin.Items.AddRange(objItems);
 
 			this.lstSyoHin.EndUpdate();
 		}
@@ -2705,6 +2749,10 @@ namespace RakuBura
 			this.cmbAndOr.DataSource = comboBoxAndOr;
 			this.cmbAndOr.DisplayMember = "Text";
 			this.cmbAndOr.ValueMember = "Value";
+
+			//送料・カードの表示文字列（添字はpostageFlag・creditCardFlagの値）
+			this.m_strSouRyoText = new string[] {"（送料込）", "（送料別）"};
+			this.m_strCardText = new string[] {"[カード不可]", "[カード可]", "[カード判別不能]"};
 
 			this.txtItemDesc.BackColor = Color.White;
 			this.txtSiteURL.BackColor = Color.WhiteSmoke;
