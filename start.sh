@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# 楽天ぶらぶらを起動する。
+# 商品検索クライアントを起動する。
 # ウェブサービスの代役（stubs/rws_server.py）を 127.0.0.1 で動かし、http_proxy をそこへ向け、
 # MONO_IOMAP=all（\ 区切りのパスをそのまま使う）と画面（DISPLAY が無ければ Xvfb :99）を用意する。
 set -e

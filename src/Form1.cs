@@ -211,7 +211,7 @@ namespace RakuBura
 			InitializeComponent();
 
 			//２重起動禁止用Mutexを生成
-			this.m_mutex = new System.Threading.Mutex(false, "楽天ぶらぶら");
+			this.m_mutex = new System.Threading.Mutex(false, this.Text);
 		}
 
 		[STAThread]
@@ -2610,11 +2610,11 @@ namespace RakuBura
 		{
 			if(this.tabCtrlMain.SelectedTab == this.tpBura)
 			{
+				setTabPageOnOff(this.tabCtrlLeft, this.tpSideRaku, false);
+				setTabPageOnOff(this.tabCtrlLeft, this.tpBookMark, false);
 				setTabPageOnOff(this.tabCtrlLeft, this.tpSearch, true);
 				setTabPageOnOff(this.tabCtrlLeft, this.tpFavorite, true);
 				setTabPageOnOff(this.tabCtrlLeft, this.tpToday, true);
-				setTabPageOnOff(this.tabCtrlLeft, this.tpSideRaku, false);
-				setTabPageOnOff(this.tabCtrlLeft, this.tpBookMark, false);
 				// Switching back to the result view always lands on the search tab, whichever left
 				// tab was open before.
 				this.tabCtrlLeft.SelectedTab = this.tpSearch;
@@ -3019,11 +3019,14 @@ namespace RakuBura
 				this.m_objFavorite.deleteItem(objFavorite.itemCode, false);
 				this.m_objFavorite.SaveDb();
 
-				// The row is removed from the list directly. m_Favorite is then reloaded so list
-				// rows and data indexes line up again.
+				// The row is removed from the list directly. The main list, when it shows the
+				// favourites, loses the tiles of the deleted item and keeps its sort and filters.
+				// m_Favorite is then reloaded so list rows and data indexes line up again.
 				this.lstFavorite.Items.RemoveAt(selIndex);
-				if(this.lstSyoHin.Items.Count - 1 > selIndex)
-					this.lstSyoHin.Items.RemoveAt(selIndex);
+				if(this.m_dispMode == (int)DispModeValues.FAVORITE)
+					for(int i = this.lstSyoHin.Items.Count - 1; i >= 0; i--)
+						if(((CItemInfo)this.lstSyoHin.Items[i]).itemCode == objFavorite.itemCode)
+							this.lstSyoHin.Items.RemoveAt(i);
 
 				this.m_Favorite = this.m_objFavorite.getItemList();
 				if(this.m_Favorite == null)

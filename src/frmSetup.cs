@@ -123,7 +123,7 @@ namespace RakuBura
 			this.Name = "frmSetup";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "楽天ぶらぶら：初期設定";
+			this.Text = "初期設定";
 			this.ResumeLayout(false);
 
 		}

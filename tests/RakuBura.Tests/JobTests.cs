@@ -380,10 +380,15 @@ namespace RakuBura.Tests
 					Assert.Equal(intBefore + 2, lstFavorite.Items.Count);
 					Assert.Null(CFavorite.getInstance().getItem("gourmet-hinata:10002"));
 
-					lstFavorite.SelectedIndex = 0;
-					Ui.Click(form, "delFavorite_Click");
+					// 一覧で最も新しい行（価格順の主リストでは最後）を右クリックし、メニューの「削除」を選ぶ
+					System.Drawing.Point pt = lstFavorite.PointToScreen(new System.Drawing.Point(20, lstFavorite.GetItemRectangle(0).Top + 5));
+					System.Diagnostics.Process xdo = System.Diagnostics.Process.Start("xdotool",
+						string.Format("mousemove {0} {1} mousedown 3 sleep 0.3 mouseup 3 sleep 0.5 mousemove_relative 20 10 click 1", pt.X, pt.Y));
+					while (!xdo.HasExited) Ui.Pump();
+					Ui.Pump();
 					Assert.Equal(intBefore + 1, lstFavorite.Items.Count);
 					Assert.Null(CFavorite.getInstance().getItem("yamakaze-sports:10024"));
+					Assert.Equal(new string[] {"kotori-store:10030"}, lst.Items.Cast<CFavoriteItem>().Select(i => i.itemCode));
 				}
 				finally
 				{
@@ -427,6 +432,11 @@ namespace RakuBura.Tests
 					Assert.True(browser.Controls[0].Font.Size < fltLargest);
 					Ui.Press(Ui.Get<Button>(form, "btnExternal"));
 					Assert.Equal(strShop, txtSiteURL.Text);
+
+					// メインのタブを検索結果の側へ戻すと、左に検索フォームが見える
+					Ui.Get<TabControl>(form, "tabCtrlMain").SelectedTab = Ui.Get<TabPage>(form, "tpBura");
+					Ui.Pump();
+					Assert.True(Ui.Get<TextBox>(form, "txtKeyword").Visible);
 				}
 				finally
 				{

@@ -72,7 +72,7 @@ namespace RakuBura.Tests
 		public static Form1 Open()
 		{
 			CParams.getInstance().setIppan("SET_UP", "DONE");
-			CParams.getInstance().setIppan("DEVELOPER_ID", "rakubura-test-id");
+			CParams.getInstance().setIppan("DEVELOPER_ID", "developer-test-id");
 			Form1 form = new Form1();
 			form.Show();
 			Pump();
