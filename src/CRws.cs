@@ -67,7 +67,7 @@ namespace RakuBura
 				URI.AppendFormat( "&page={0}" , rws_param.page );
 				if( rws_param.sort != null )
 				{
-					// Only sort and keyword are URL-encoded as UTF-8 here.
+					// sort, keyword and NGKeyword are URL-encoded as UTF-8 here.
 					URI.AppendFormat( "&sort={0}" , HttpUtility.UrlEncode(rws_param.sort,Encoding.UTF8) );
 				}
 				if( rws_param.keyWord != null )
@@ -124,7 +124,7 @@ namespace RakuBura
 
 					if( rws_param.NGKeyword != null && rws_param.NGKeyword.Length > 0 )
 					{
-						URI.AppendFormat( "&NGKeyword={0}" , rws_param.NGKeyword );
+						URI.AppendFormat( "&NGKeyword={0}" , HttpUtility.UrlEncode(rws_param.NGKeyword,Encoding.UTF8) );
 					}
 				}
 			}

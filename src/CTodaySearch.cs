@@ -209,7 +209,7 @@ namespace RakuBura
 		}
 
 		// 検索リストメモリーが保存されているフォルダからファイル名リストを取得
-		// このフォルダに保存されるファイルは「保存年月日時分秒.tmp」で固定される
+		// このフォルダに保存されるファイルは「保存年月日時分秒.tmp」（同じ秒の２つ目からは「_連番」付き）で固定される
 		private void getFileList()
 		{
 			System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(m_strFolder) ;
@@ -279,9 +279,14 @@ namespace RakuBura
 		// ﾌｧｲﾙ名を生成
 		private string GenerateFileName()
 		{
-			// The name only resolves to the second, so two saves within one second get the same
-			// name. Hashtable.Add throws when the key is already present.
-			return m_strFolder + System.DateTime.Now.ToString("yyyyMMddHHmmss") + FILE_EXT ;
+			// The name resolves to the second; a save in a second that already has a file gets
+			// a numbered suffix, so no result is overwritten and Hashtable.Add gets a new key.
+			string	strName = m_strFolder + System.DateTime.Now.ToString("yyyyMMddHHmmss") ;
+			string	strFileName = strName + FILE_EXT ;
+			for( int i=1; System.IO.File.Exists(strFileName); ++i ){
+				strFileName = strName + "_" + i + FILE_EXT ;
+			}
+			return strFileName ;
 		}
 
 		#endregion

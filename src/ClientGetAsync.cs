@@ -171,6 +171,8 @@ namespace RakuBura
 				System.Console.WriteLine("\n{0}" , ex.Message );
 				System.Console.WriteLine("\n{0}"  , ex.Status);
 				blErr = true;
+				// 読み込みに失敗した応答ストリームも閉じ、接続を解放する
+				((RequestState)asyncResult.AsyncState).ResponseStream.Close();
 			}
 			catch( Exception ex )
 			{
@@ -178,6 +180,8 @@ namespace RakuBura
 				System.Console.WriteLine("Source : " + ex.Source );
 				System.Console.WriteLine("Message : " + ex.Message );
 				blErr = true;
+				// 読み込みに失敗した応答ストリームも閉じ、接続を解放する
+				((RequestState)asyncResult.AsyncState).ResponseStream.Close();
 			}
 		}
    }

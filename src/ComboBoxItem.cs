@@ -53,12 +53,11 @@ namespace RakuBura
 		}
 
 		/// <summary>
-		/// Returns Value rather than Text, so a combo box that falls back to ToString shows the
-		/// value string.
+		/// Returns Text, so a combo box that falls back to ToString shows the readable item text.
 		/// </summary>
 		public override string ToString()
 		{
-			return m_strValue;
+			return m_strText;
 		}
 	}
 }

@@ -2660,10 +2660,10 @@ namespace RakuBura
 		/// <param name="e"></param>
 		private void txtBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// Enter in the keyword box searches without disabling the search panel, unlike the
-			// search button.
-			if(e.KeyChar == '\r')
-				this.doSearch();
+			// Enter in the keyword box searches as the search button does: only while the button
+			// is enabled, and with the search panel disabled during the search.
+			if(e.KeyChar == '\r' && this.cmbSearch.Enabled)
+				this.cmbSearch_Click(sender, e);
 		}
 
 		/// <summary>

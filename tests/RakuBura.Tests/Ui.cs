@@ -187,8 +187,6 @@ namespace RakuBura.Tests
 			Get<ComboBox>(form, "cmbSort").SelectedIndex = intSort;
 			Get<ComboBox>(form, "cmbGetItemNum").SelectedIndex = intCount;
 			Click(form, "cmbSearch_Click");
-			// 検索結果メモリーのファイル名は秒単位なので、次の検索とは秒をずらす
-			Thread.Sleep(1000);
 			return Get<ListBox>(form, "lstSyoHin");
 		}
 	}
