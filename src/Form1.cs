@@ -1934,7 +1934,6 @@ namespace RakuBura
 			string strResult = null;
 
 			// The first page is the default for callers that don't page.
-			CRws.RWS_AFF_ID = CRws.RWS_AFF_ID;
 			CRws_QueryParam rws = CRws_QueryParam.getItemSearchParam();
 			// Blank or whitespace-only fields are left unset so the query builder omits them.
 			if (this.txtKeyword.Text.Trim() != "")
@@ -1989,7 +1988,7 @@ namespace RakuBura
 				this.statusBar1.Text = string.Format("楽天ウェブサービスに商品情報を要求中({0}ページ目)...", intPageCount);
 				strResult = do_KeywordSearch(intPageCount);
 				// An empty reply ends paging but keeps whatever earlier pages already added.
-				if(strResult.ToString().Length == 0) break;
+				if(strResult.Length == 0) break;
 
 				//楽天ウェブサービスからの応答をXMLとして解析し、ItemElementを作成
 				try
@@ -2007,12 +2006,12 @@ namespace RakuBura
 				}
 
 				//楽天ウェブサービスからのエラー応答をチェック
-				if(((XmlElement)xmlRoot["header:Header"])["Status"].InnerText != "Success")
+				if(xmlRoot["header:Header"]["Status"].InnerText != "Success")
 				{
 					// A non-Success status ends paging. It only becomes a visible error further
 					// down if no items were collected.
 					blError = true;
-					strMsg = ((XmlElement)xmlRoot["header:Header"])["Status"].InnerText;
+					strMsg = xmlRoot["header:Header"]["Status"].InnerText;
 					break;
 				}
 
@@ -2034,7 +2033,7 @@ namespace RakuBura
 				// trusted to agree with it.
 				if(intPageCount == 1)
 					//作成したXmlDocumentからページ数を取得
-					intTotalPages = Int32.Parse(((XmlElement)((XmlElement)xmlRoot["Body"])["itemSearch:ItemSearch"])["pageCount"].InnerText);
+					intTotalPages = Int32.Parse(xmlRoot["Body"]["itemSearch:ItemSearch"]["pageCount"].InnerText);
 
 				//itemListにXmlElementからデータを収めたCItemInfoを追加する
 				for(int i = 0 ; i < xmlAllItem.Count; i++)
@@ -2290,7 +2289,7 @@ namespace RakuBura
 
 			// A clone is kept rather than the list's own object, so later filtering or reloading
 			// of the list doesn't change the item being shown.
-			this.m_objItemInfo = (CItemInfo)objItemInfo.Clone();
+			this.m_objItemInfo = objItemInfo.Clone();
 			// Adding to favourites is offered only for search results, since favourite mode
 			// already shows favourites.
 			this.btnAddFavorite.Visible = this.m_dispMode == (int)DispModeValues.SEARCH_RESULT;
@@ -2505,7 +2504,7 @@ namespace RakuBura
 		{
 			if(this.m_objItemInfo == null) return;
 			// An item without a URL does nothing instead of opening a blank page.
-			if(this.m_objItemInfo.url.ToString().Length == 0) return;
+			if(this.m_objItemInfo.url.Length == 0) return;
 		
 			// Item and shop pages always go through the affiliate link builder before navigation.
 			this.axWebBrowser1.Navigate(rakutenUtils.buildAffiLink(this.m_objItemInfo.url));
@@ -2520,7 +2519,7 @@ namespace RakuBura
 		private void btnGoShop_Click(object sender, System.EventArgs e)
 		{
 			if(this.m_objItemInfo == null) return;
-			if(this.m_objItemInfo.shopUrl.ToString().Length == 0) return;
+			if(this.m_objItemInfo.shopUrl.Length == 0) return;
 
 			this.axWebBrowser1.Navigate(rakutenUtils.buildAffiLink(this.m_objItemInfo.shopUrl));
 			this.tabCtrlMain.SelectedTab = this.tpRakuten;
@@ -2573,7 +2572,7 @@ namespace RakuBura
 				{
 				}
 			}
-			else if(sender.Equals((this.btnGoOfficial)))
+			else if(sender.Equals(this.btnGoOfficial))
 			{
 				// The official-site button shares its Tag style with the others but is caught
 				// before the generic branch, so its Tag is never used.
@@ -2828,7 +2827,6 @@ namespace RakuBura
 				// Only buttons are rewritten, so the panel may hold other controls.
 				if(c.GetType() == typeof(System.Windows.Forms.Button))
 				{
-					Button btn = (Button)c;
 					// The Tag starts as a site key, such as "RAKUTEN", and is replaced here by the
 					// full link. Running this a second time would look up a URL as if it were a
 					// key, so it must run exactly once.
