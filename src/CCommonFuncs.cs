@@ -21,44 +21,44 @@ namespace RakuBura
 		/// <summary>
 		/// 検索セットのテキストをビルドする。
 		/// </summary>
-		/// <param name="objSeacrhSet">CSearchSetオブジェクト</param>
+		/// <param name="objSearchSet">CSearchSetオブジェクト</param>
 		/// <returns></returns>
-		public static string SearchSetText(CSearchSet objSeacrhSet)
+		public static string SearchSetText(CSearchSet objSearchSet)
 		{
 			// Every line ends with a newline except the last one, so the text has no trailing
 			// break.
 			StringBuilder strSetText = new StringBuilder();
 			
 			//キーワード
-			if(CUtil.StringLength(objSeacrhSet.KeyWord) > 0)
+			if(CUtil.StringLength(objSearchSet.KeyWord) > 0)
 			{
 				// Only an ASCII space marks several words; AndOr 0 reads as all words, any other
 				// value as either.
-				if(objSeacrhSet.KeyWord.IndexOf(" ") == -1)
-					strSetText.AppendFormat("キーワード：{0}\n",objSeacrhSet.KeyWord);
+				if(objSearchSet.KeyWord.IndexOf(" ") == -1)
+					strSetText.AppendFormat("キーワード：{0}\n",objSearchSet.KeyWord);
 				else
-					strSetText.AppendFormat("キーワード：{0}({1})\n",objSeacrhSet.KeyWord,objSeacrhSet.AndOr == 0 ? "すべてを含む" : "どちらかを含む");
+					strSetText.AppendFormat("キーワード：{0}({1})\n",objSearchSet.KeyWord,objSearchSet.AndOr == 0 ? "すべてを含む" : "どちらかを含む");
 			}
 			else
 				strSetText.Append("キーワード：(なし)\n");
 
 			//除外ワード
-			if(CUtil.StringLength(objSeacrhSet.NGWord) > 0)
-				strSetText.AppendFormat("除外ワード：{0}\n",objSeacrhSet.NGWord);
+			if(CUtil.StringLength(objSearchSet.NGWord) > 0)
+				strSetText.AppendFormat("除外ワード：{0}\n",objSearchSet.NGWord);
 			
 			//フィールド
-			strSetText.AppendFormat("フィールド：{0}\n",objSeacrhSet.Field ? "狭く" : "広く");
+			strSetText.AppendFormat("フィールド：{0}\n",objSearchSet.Field ? "狭く" : "広く");
 
 			//価格
-			if(objSeacrhSet.MinPrc != -1 && objSeacrhSet.MaxPrc != -1)
-				strSetText.AppendFormat("価格帯：{0:#,##0}円～{1:#,##0}円\n",objSeacrhSet.MinPrc,objSeacrhSet.MaxPrc);
-			else if(objSeacrhSet.MinPrc != -1)
-				strSetText.AppendFormat("価格帯：{0:#,##0}円以上\n",objSeacrhSet.MinPrc);
-			else if(objSeacrhSet.MaxPrc != -1)
-				strSetText.AppendFormat("価格帯：{0:#,##0}円以下\n",objSeacrhSet.MaxPrc);
+			if(objSearchSet.MinPrc != -1 && objSearchSet.MaxPrc != -1)
+				strSetText.AppendFormat("価格帯：{0:#,##0}円～{1:#,##0}円\n",objSearchSet.MinPrc,objSearchSet.MaxPrc);
+			else if(objSearchSet.MinPrc != -1)
+				strSetText.AppendFormat("価格帯：{0:#,##0}円以上\n",objSearchSet.MinPrc);
+			else if(objSearchSet.MaxPrc != -1)
+				strSetText.AppendFormat("価格帯：{0:#,##0}円以下\n",objSearchSet.MaxPrc);
 			
 			//並び
-			strSetText.AppendFormat("並び：{0}",strSortText[objSeacrhSet.SortMethod]);
+			strSetText.AppendFormat("並び：{0}",strSortText[objSearchSet.SortMethod]);
 
 			return strSetText.ToString();
 		}

@@ -2576,7 +2576,7 @@ namespace RakuBura
 			{
 				// The official-site button shares its Tag style with the others but is caught
 				// before the generic branch, so its Tag is never used.
-				this.axWebBrowser1.Navigate(OFFILICAL_SITE);
+				this.axWebBrowser1.Navigate(OFFICIAL_SITE);
 				return;
 			}
 			else
@@ -2590,7 +2590,7 @@ namespace RakuBura
 				this.axWebBrowser1.Navigate(btn.Tag.ToString());
 			}
 		}
-		public const string OFFILICAL_SITE = "http://official-site.example/";
+		public const string OFFICIAL_SITE = "http://official-site.example/";
 
 		/// <summary>
 		/// メインのタブ切り替え
@@ -3997,10 +3997,10 @@ namespace RakuBura
 		private void fireLeftClick()
 		{
 			//左ボタン押下
-			WIN32API.mouse_event(0x02, 0, 0, 0, IntPtr.Zero);
+			WIN32API.mouse_event(WIN32API.MOUSEEVENTF_LEFTDOWN, 0, 0, 0, IntPtr.Zero);
 			Application.DoEvents();
 			//左ボタン解放
-			WIN32API.mouse_event(0x04, 0, 0, 0, IntPtr.Zero);
+			WIN32API.mouse_event(WIN32API.MOUSEEVENTF_LEFTUP, 0, 0, 0, IntPtr.Zero);
 			Application.DoEvents();
 		}
 #endregion	
