@@ -13,7 +13,7 @@ namespace RakuBura
 	internal class ClientGetAsync
 	{
 		//========================================================
-		// 定数定
+		// 定数定義
 		//========================================================
 
 		private const int BUFFER_SIZE = 1024;
@@ -33,7 +33,7 @@ namespace RakuBura
 		// エラーだったか
 		public bool blErr = false;
 
-		// 送信処理开始時間.
+		// 送信処理開始時間.
 		public DateTime dtStart;
 
 		// 「RequestState」
